@@ -730,6 +730,7 @@ namespace SolraVio
 
         static void Main(string[] args)
         {
+            ServicePointManager.CertificatePolicy = new CustomCertificatePolicy();
             foreach (var p in CheckList)
             {
 
