@@ -731,15 +731,15 @@ namespace SolraVio
         static void Main(string[] args)
         {
             ServicePointManager.CertificatePolicy = new CustomCertificatePolicy();
-            foreach (var p in CheckList)
+            foreach (var entry in CheckList)
             {
 
-                YouTubeMusicFileSeacher s = new YouTubeMusicFileSeacher();
+                YouTubeMusicFileSeacher searcher = new YouTubeMusicFileSeacher();
 
-                List<ITrackToken> l = new List<ITrackToken>();
-                s.SearchFileVersions(p.Key, l);  
+                List<ITrackToken> tokens = new List<ITrackToken>();
+                searcher.SearchFileVersions(entry.Key, tokens);  
 
-                if ((l.FirstOrDefault() as TrackToken).Url.Contains(p.Value) == false)
+                if ((tokens.FirstOrDefault() as TrackToken).Url.Contains(entry.Value) == false)
                     throw new Exception("Urls mismathes!");   
             }
         }
